@@ -18,7 +18,7 @@ public  class GameTools {
 		{
 			char letter = S[i];
 			int num = letter - '0';
-			rect.x = number * num;
+			rect.x = i * space;
 			
 			GUI.DrawTexture(rect, texture, ScaleMode.ScaleToFit);
 		}

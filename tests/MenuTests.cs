@@ -52,12 +52,11 @@ public class MenuTests
 	public void MainMenuButtonsReachTheirScreensAndTheHost()
 	{
 		Play.Start();
-		bool sound = GameData.isSound;
 		Play.Tap("soundControlTexture");
-		Assert.Equal(!sound, PlayerPrefs.GetBool("KeyIsSound"));
-		Assert.Equal(sound ? "soundControlDisableTexture" : "soundControlTexture", Engine.draws.Last().Key);
-		Play.Tap(Engine.draws.Last().Key);
-		Assert.Equal(sound, GameData.isSound);
+		Assert.False(PlayerPrefs.GetBool("KeyIsSound"));
+		Assert.Equal(new Rect(38, 38, 64, 64), Play.Drawn("soundControlDisableTexture"));
+		Play.Tap("soundControlDisableTexture");
+		Assert.True(GameData.isSound);
 
 		Play.Tap("rateTexture");
 		Assert.Contains(Engine.log, l => l.StartsWith("host: showMsgDialog") && l.Contains("| 3 | Rate | Cancel"));

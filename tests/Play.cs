@@ -10,6 +10,8 @@ static class Play
 	{
 		MessengerInternal.eventTable.Clear();
 		GameData.gameState = GAMESTATE.GameMenu;
+		GameData.isSound = true;
+		CarManager.passedCarScoreList.Clear();
 		GameGUI.touchDownPosition = GameGUI.touchUpPosition = new Vector2();
 		Game.Start();
 		GameObject.Find("_CarManager").GetComponent<CarManager>().destroyAllCars();
@@ -35,6 +37,37 @@ static class Play
 	public static GameGUI Gui { get { return GameObject.Find("_GameGUI").GetComponent<GameGUI>(); } }
 
 	public static Moto Player { get { return GameObject.Find("Player").GetComponent<Moto>(); } }
+
+	/// <summary>A run on the first bike with traffic from a seeded Random, the bike set at x (6 is beside the lanes).</summary>
+	public static Moto Ride(float x)
+	{
+		GameData.saveIndexMoto(0);
+		Start();
+		UnityEngine.Random.seed = 7;
+		StartRun();
+		Vector3 p = Player.transform.position;
+		p.x = x;
+		Player.transform.position = p;
+		return Player;
+	}
+
+	/// <summary>The live objects cloned from the named prefabs.</summary>
+	public static GameObject[] Clones(params string[] prefabs)
+	{
+		return Object.FindObjectsOfType(typeof(Transform)).Cast<Transform>().Select(t => t.gameObject)
+			.Where(g => prefabs.Any(p => g.name == p + "(Clone)")).ToArray();
+	}
+
+	public static GameObject[] Vehicles { get { return Clones("Car1", "Car2", "Truck", "LargeTruck"); } }
+
+	/// <summary>Puts the bike a little behind the nearest vehicle at least 10 ahead, in its lane.</summary>
+	public static GameObject BehindNextVehicle()
+	{
+		Transform bike = Player.transform;
+		GameObject next = Vehicles.Where(v => v.transform.position.z > bike.position.z + 10).OrderBy(v => v.transform.position.z).First();
+		bike.position = new Vector3(next.transform.position.x, bike.position.y, next.transform.position.z - next.GetComponent<BoxCollider>().size.z / 2 - 2);
+		return next;
+	}
 
 	/// <summary>From the menu through the showroom to a run on the current bike.</summary>
 	public static void StartRun()
