@@ -24,10 +24,10 @@ static class Play
 		return shown;
 	}
 
-	/// <summary>Taps the middle of the nth drawing of a texture, in the last frame or, as a screen left by a button shows it partly, the next.</summary>
+	/// <summary>Taps the middle of the nth drawing of a texture in a fresh frame (the frame of a button's press may show the old screen).</summary>
 	public static string Tap(string texture, int nth = 0)
 	{
-		if (Engine.draws.Count(d => d.Key == texture) <= nth) Do("wait 0");
+		Do("wait 0");
 		Rect r = Engine.draws.Where(d => d.Key == texture).ElementAt(nth).Value;
 		return Do(string.Format(System.Globalization.CultureInfo.InvariantCulture, "tap {0} {1}", r.x + r.width / 2, r.y + r.height / 2));
 	}
@@ -60,12 +60,12 @@ static class Play
 
 	public static GameObject[] Vehicles { get { return Clones("Car1", "Car2", "Truck", "LargeTruck"); } }
 
-	/// <summary>Puts the bike a little behind the nearest vehicle at least 10 ahead, in its lane.</summary>
-	public static GameObject BehindNextVehicle()
+	/// <summary>Puts the bike in the lane of the nearest vehicle at least 10 ahead, that far behind its middle.</summary>
+	public static GameObject BehindNextVehicle(float distance)
 	{
 		Transform bike = Player.transform;
 		GameObject next = Vehicles.Where(v => v.transform.position.z > bike.position.z + 10).OrderBy(v => v.transform.position.z).First();
-		bike.position = new Vector3(next.transform.position.x, bike.position.y, next.transform.position.z - next.GetComponent<BoxCollider>().size.z / 2 - 2);
+		bike.position = new Vector3(next.transform.position.x, bike.position.y, next.transform.position.z - distance);
 		return next;
 	}
 
