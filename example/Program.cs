@@ -19,7 +19,14 @@ public static class Game
 		while (!Engine.quit && (line = Console.ReadLine()) != null)
 		{
 			if (line.Trim() == "quit") break;
-			Console.WriteLine(Do(line));
+			try
+			{
+				Console.WriteLine(Do(line));
+			}
+			catch (Exception e) when (e is FormatException || e is IndexOutOfRangeException || e is ArgumentException)
+			{
+				Console.WriteLine(Do(""));
+			}
 		}
 	}
 
