@@ -101,6 +101,7 @@ public class ShopTests
 		Assert.StartsWith("GameMenu score 0 speed 0 km/h x1 diamonds 100 grenades 3 bombs 3 wheel times 3", shown[0]);
 		Assert.Contains(shown, l => l.StartsWith("  soundControlDisableTexture"));
 		Assert.Contains("\"indexMoto\":\"i:7\"", File.ReadAllText(Path.Combine(home, ".local/share/unity-standin/playerprefs.json")));
+		Directory.Delete(home, true);
 	}
 
 	static string[] Run(string home, params string[] commands)
