@@ -424,6 +424,14 @@ public class Moto : MonoBehaviour {
 		rigidbody.useGravity = false;
 		transform.position = beginPos;
 		transform.rotation = Quaternion.identity;
+		preZ = beginPos.z;
+		score = 0;
+		isDoSpeedUp = new bool[4];
+		doSpeedUpIndex = 3;
+		normalSpeed = 16.8f;
+		maxSpeed = 28;
+		forwardMoveSpeed = normalSpeed;
+		setupMotoTime = Time.time;
 		
 		carManager.destroyAllCars();
 		trackManager.destroyAllTracks();
@@ -435,6 +443,14 @@ public class Moto : MonoBehaviour {
 	public void startGame(){
 		transform.position = beginPos;
 		transform.rotation = Quaternion.identity;
+		preZ = beginPos.z;
+		score = 0;
+		isDoSpeedUp = new bool[4];
+		doSpeedUpIndex = 3;
+		normalSpeed = 16.8f;
+		maxSpeed = 28;
+		forwardMoveSpeed = normalSpeed;
+		setupMotoTime = Time.time;
 		
 		carManager.destroyAllCars();
 		trackManager.destroyAllTracks();
