@@ -522,8 +522,7 @@ public class CarManager : MonoBehaviour {
         if (Time.time - car.rotateTime >= 6f)
         {
             car.bMoveLR = false;
-            // rotateTime is not reset here, so a later change for the same car starts with dTime
-            // already past 6.
+            car.rotateTime = 0f;
             switch (car._lcr)
             {
                 case 0:
