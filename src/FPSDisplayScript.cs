@@ -8,7 +8,7 @@ public class FPSDisplayScript : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		timeA = Time.timeSinceLevelLoad;
+		timeA = Time.time;
 		
 		DontDestroyOnLoad(this);
 	}
@@ -17,11 +17,11 @@ public class FPSDisplayScript : MonoBehaviour {
 		
 		// This counts frames in windows of about one second, and lastFPS holds the count for the
 		// last full window.
-		if (Time.timeSinceLevelLoad - timeA <= 1) {
+		if (Time.time - timeA <= 1) {
 			fps++;
 		} else {
 			lastFPS = fps + 1;
-			timeA = Time.timeSinceLevelLoad;
+			timeA = Time.time;
 			fps = 0;
 		}
 
