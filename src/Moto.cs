@@ -424,14 +424,7 @@ public class Moto : MonoBehaviour {
 		rigidbody.useGravity = false;
 		transform.position = beginPos;
 		transform.rotation = Quaternion.identity;
-		preZ = beginPos.z;
-		score = 0;
-		isDoSpeedUp = new bool[4];
-		doSpeedUpIndex = 3;
-		normalSpeed = 16.8f;
-		maxSpeed = 28;
-		forwardMoveSpeed = normalSpeed;
-		setupMotoTime = Time.time;
+		resetRun();
 		
 		carManager.destroyAllCars();
 		trackManager.destroyAllTracks();
@@ -443,6 +436,19 @@ public class Moto : MonoBehaviour {
 	public void startGame(){
 		transform.position = beginPos;
 		transform.rotation = Quaternion.identity;
+		resetRun();
+		
+		carManager.destroyAllCars();
+		trackManager.destroyAllTracks();
+		
+		GameData.gameState = GAMESTATE.GamePlay;
+		Messenger<bool>.Broadcast("PlayGearNormal", true);
+	}
+	
+	/// <summary>
+	/// Puts score, speed tier and start time back to a new run's values.
+	/// </summary>
+	private void resetRun(){
 		preZ = beginPos.z;
 		score = 0;
 		isDoSpeedUp = new bool[4];
@@ -451,12 +457,6 @@ public class Moto : MonoBehaviour {
 		maxSpeed = 28;
 		forwardMoveSpeed = normalSpeed;
 		setupMotoTime = Time.time;
-		
-		carManager.destroyAllCars();
-		trackManager.destroyAllTracks();
-		
-		GameData.gameState = GAMESTATE.GamePlay;
-		Messenger<bool>.Broadcast("PlayGearNormal", true);
 	}
 	
 	public void destroyAll(){
