@@ -16,8 +16,6 @@ public  class GameTools {
 		string S = string.Format("{0:d}", number);
 		for (int i = 0; i < S.Length; i++)
 		{
-			char letter = S[i];
-			int num = letter - '0';
 			rect.x = i * space;
 			
 			GUI.DrawTexture(rect, texture, ScaleMode.ScaleToFit);
