@@ -36,77 +36,54 @@ public class TrackManager : MonoBehaviour {
 	void Start () 
 	{
 		//创建track，插入track队列，第一次添加的track一定要是直道第二次添加的track一定要是弯道。
-		Track t0 = new Track(144.0f,tracksPref[3],3);
-		tracks.Add(t0);
+		tracks.Add(new Track(144.0f,tracksPref[3],3));
 		
-		Track t11 = new Track(48f,tracksPref[4],10);
-		tracks.Add(t11);
+		tracks.Add(new Track(48f,tracksPref[4],10));
 		
-		Track t1 = new Track(48f,tracksPref[2],12);
-		tracks.Add(t1);
+		tracks.Add(new Track(48f,tracksPref[2],12));
 		
 		
-		Track t2 = new Track(48f,tracksPref[0],15);
-		tracks.Add(t2);
+		tracks.Add(new Track(48f,tracksPref[0],15));
 		
-		Track t3 = new Track(96f,tracksPref[5],5);
-		tracks.Add(t3);
+		tracks.Add(new Track(96f,tracksPref[5],5));
 		
-		Track t4 = new Track(48f,tracksPref[1],8);
-		tracks.Add(t4);
+		tracks.Add(new Track(48f,tracksPref[1],8));
 		
-		Track t41 = new Track(48f,tracksPref[4],10);
-		tracks.Add(t41);
+		tracks.Add(new Track(48f,tracksPref[4],10));
 		
 		
-		Track t5 = new Track(96f,tracksPref[5],5);
-		tracks.Add(t5);
+		tracks.Add(new Track(96f,tracksPref[5],5));
 		
-		Track t6 = new Track(48f,tracksPref[0],3);
-		tracks.Add(t6);
+		tracks.Add(new Track(48f,tracksPref[0],3));
 		
-		Track t7 = new Track(48f,tracksPref[2],12);
-		tracks.Add(t7);
+		tracks.Add(new Track(48f,tracksPref[2],12));
 		
-		Track t71 = new Track(48f,tracksPref[4],10);
-		tracks.Add(t71);
+		tracks.Add(new Track(48f,tracksPref[4],10));
 		
 		
-		Track t8 = new Track(48f,tracksPref[1],6);
-		tracks.Add(t8);
+		tracks.Add(new Track(48f,tracksPref[1],6));
 		
-		Track t9 = new Track(48f,tracksPref[0],2);
-		tracks.Add(t9);
+		tracks.Add(new Track(48f,tracksPref[0],2));
 		
-		Track t10 = new Track(96f,tracksPref[5],5);
-		tracks.Add(t10);
+		tracks.Add(new Track(96f,tracksPref[5],5));
 		
-		Track t91 = new Track(48f,tracksPref[1],2);
-		tracks.Add(t91);
+		tracks.Add(new Track(48f,tracksPref[1],2));
 		
-		Track t12 = new Track(48f,tracksPref[2],12);
-		tracks.Add(t12);
+		tracks.Add(new Track(48f,tracksPref[2],12));
 		
-		Track t121 = new Track(48f,tracksPref[4],10);
-		tracks.Add(t121);
+		tracks.Add(new Track(48f,tracksPref[4],10));
 		
-		Track t13 = new Track(48f,tracksPref[0],2);
-		tracks.Add(t13);
+		tracks.Add(new Track(48f,tracksPref[0],2));
 		
-		Track t14 = new Track(96f,tracksPref[5],5);
-		tracks.Add(t14);
+		tracks.Add(new Track(96f,tracksPref[5],5));
 		
-		Track t15 = new Track(144.0f,tracksPref[3],5);
-		tracks.Add(t15);
+		tracks.Add(new Track(144.0f,tracksPref[3],5));
 		
-		Track t16 = new Track(48f,tracksPref[0],5);
-		tracks.Add(t16);
+		tracks.Add(new Track(48f,tracksPref[0],5));
 		
-		Track t17 = new Track(48f,tracksPref[0],12);
-		tracks.Add(t17);
+		tracks.Add(new Track(48f,tracksPref[0],12));
 		
-		Track t18 = new Track(48f,tracksPref[2],12);
-		tracks.Add(t18);
+		tracks.Add(new Track(48f,tracksPref[2],12));
 		
 	}
 	
