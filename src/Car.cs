@@ -437,7 +437,7 @@ public class CarManager : MonoBehaviour {
                 posX = Screen.width * 0.75f;
                 break;
         }
-        ShowNumber flyText = new ShowGetDiamonds(1, posX, Screen.height * 0.67f);
+        ShowNumber flyText = new ShowGetDiamonds(GameData.oneDiamondsCount, posX, Screen.height * 0.67f);
         passedCarScoreList.Add(flyText);
     }
 

@@ -745,9 +745,9 @@ public Moto playerJs;
 				GUI.DrawTexture(rect, diamondsTexture);
 				
 				//个数
-				diamondsCount.showNumber(30, diamondsVec2.x, diamondsVec2.y);
-				diamondsCount.showNumber(30, diamondsVec2.x, diamondsVec2.y + yellowBgSpace);
-				diamondsCount.showNumber(20, diamondsVec2.x, diamondsVec2.y + yellowBgSpace + yellowBgSpace);
+				diamondsCount.showNumber(grenadePrice, diamondsVec2.x, diamondsVec2.y);
+				diamondsCount.showNumber(particleBombPrice, diamondsVec2.x, diamondsVec2.y + yellowBgSpace);
+				diamondsCount.showNumber(wheelTimePrice, diamondsVec2.x, diamondsVec2.y + yellowBgSpace + yellowBgSpace);
 				diamondsCount.showNumber(GameData.grenadeCount, countX, diamondsVec2.y + yellowBgSpace2);
 				diamondsCount.showNumber(GameData.particleBombCount, countX, diamondsVec2.y + yellowBgSpace2 + yellowBgSpace);
 				diamondsCount.showNumber(GameData.wheelTimeCount, countX, diamondsVec2.y + yellowBgSpace2 + yellowBgSpace + yellowBgSpace);
@@ -1686,9 +1686,9 @@ public Moto playerJs;
 	public void AddPointsByAD(string points)
 	{
 		int view = int.Parse(points);
-		showMessage.showMsg(gameBuyBgRect, "Get diamonds:" + (view * 20));
+		showMessage.showMsg(gameBuyBgRect, "Get diamonds:" + (view * GameData.onePointGetDiamonds));
 		
-		GameData.saveDiamonds(GameData.diamonds + view * 20);
+		GameData.saveDiamonds(GameData.diamonds + view * GameData.onePointGetDiamonds);
 		
 		GameData.FlushAllData();
 	}

@@ -222,7 +222,7 @@ public class Moto : MonoBehaviour {
 		if(bWheelTime){
 			wheelTimeHasPassedTime += Time.deltaTime;
 			// Time-stop lasts 10 s of play time. After that the cars move again.
-			if(wheelTimeHasPassedTime >= 10f){
+			if(wheelTimeHasPassedTime >= GameData.wheelTimeTime){
 				bWheelTime = false;
 				
 				carManager.setMove(true);

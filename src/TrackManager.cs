@@ -97,9 +97,9 @@ public class TrackManager : MonoBehaviour {
 		{
 			//检测track.transfrom.position.z<player.transform.position.z-two tracks
 			Vector3 pos = tracksList[i].transform.position;
-			// A piece is removed once its centre falls more than trackMaxLength+48 behind the
-			// player.
-			if(pos.z < (player.transform.position.z - GameData.trackMaxLength-48))
+			// A piece is removed once its centre falls more than trackMaxLength+trackLength
+			// (192) behind the player.
+			if(pos.z < (player.transform.position.z - GameData.trackMaxLength-GameData.trackLength))
 			{
 				Destroy (tracksList[i].gameObject);
 				tracksList.Remove(tracksList[i]);
