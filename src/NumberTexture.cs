@@ -17,11 +17,11 @@ public class NumberTexture{
 	public virtual void init(Texture2D _tx, int xspace, int width, int height,float sx,float sy){
 		for (int i = 0; i < 10; i++)
 		{
-			Color[] btxPixs = _tx.GetPixels(i * xspace, 0, width, height, 0);
-			Texture2D turnBackTx = new Texture2D(width,height);
-			turnBackTx.SetPixels(0,0,width,height,btxPixs);
-			turnBackTx.Apply();
-			numberTextureList.Add(turnBackTx);
+			Color[] digitPixels = _tx.GetPixels(i * xspace, 0, width, height, 0);
+			Texture2D digitTexture = new Texture2D(width,height);
+			digitTexture.SetPixels(0,0,width,height,digitPixels);
+			digitTexture.Apply();
+			numberTextureList.Add(digitTexture);
 		}
 		rect.width = width * sx;
 		rect.height = height * sy;

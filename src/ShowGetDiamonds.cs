@@ -20,8 +20,8 @@ public class ShowGetDiamonds : ShowNumber
 		// instance.
 		if(_numberTexture==null)
 		{
-			GameGUI prefas = GameObject.Find("_GameGUI").GetComponent<GameGUI>();
-			_numberTexture = prefas.number;
+			GameGUI guiScript = GameObject.Find("_GameGUI").GetComponent<GameGUI>();
+			_numberTexture = guiScript.number;
 		}
 		_showNumber = showNumber;
 		_posX = x;

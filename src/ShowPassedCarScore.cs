@@ -20,8 +20,8 @@ public class ShowPassedCarScore : ShowNumber
 		// built needs that object in the scene.
 		if(_numberTexture==null)
 		{
-			GameGUI prefas = GameObject.Find("_GameGUI").GetComponent<GameGUI>();
-			_numberTexture = prefas.passedCarGetScoreNumber;
+			GameGUI guiScript = GameObject.Find("_GameGUI").GetComponent<GameGUI>();
+			_numberTexture = guiScript.passedCarGetScoreNumber;
 		}
 		_showNumber = showNumber;
 		_posX = x;
