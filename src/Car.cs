@@ -141,7 +141,7 @@ public class CarManager : MonoBehaviour {
         }
     }
 
-    public void generateCar2()
+    public void generateCars()
     {
         // 0 marks a fresh or reset run; the first spawn starts half a track length ahead of the
         // player.
@@ -257,7 +257,7 @@ public class CarManager : MonoBehaviour {
     public void updateCarManager()
     {
         adjustRate();
-        generateCar2();
+        generateCars();
         float deltaTime = Time.deltaTime;
         int maxZCarIndex = -1;
         float minD = 1e6f;
@@ -553,7 +553,7 @@ public class CarManager : MonoBehaviour {
             diamonds.Remove(diamonds[i]);
         }
 
-        // reSet puts the spawn frontier back to 0, so the next generateCar2 seeds from the player
+        // reSet puts the spawn frontier back to 0, so the next generateCars seeds from the player
         // again.
         reSet();
     }
